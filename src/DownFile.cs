@@ -42,13 +42,11 @@ namespace PlayInternetAudiobook
 
             wClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(OnDownloadProgressChanged);
             wClient.DownloadFileCompleted += new AsyncCompletedEventHandler(OnDownloadFileCompleted);
+            finish = false;
+            isDown = true;
             // The file name is taken from the MP3 URL, so two downloads with the same name write
             // to the same file.
             wClient.DownloadFileAsync(new Uri(url), path + "/" + Url2Html.GetDownFileName(url));
-            // The flags are set after the asynchronous call returns, so a completion that fires
-            // before this line would be overwritten and Finish would stay false.
-            finish = false;
-            isDown = true;
         }
 
         //下载进度更新
