@@ -82,7 +82,7 @@ namespace PlayInternetAudiobook
             this.lblPlayNow.AutoEllipsis = true;
             this.lblPlayNow.Location = new System.Drawing.Point(13, 17);
             this.lblPlayNow.Name = "lblPlayNow";
-            this.lblPlayNow.Size = new System.Drawing.Size(280, 12);
+            this.lblPlayNow.Size = new System.Drawing.Size(280, 15);
             this.lblPlayNow.TabIndex = 9;
             this.lblPlayNow.Text = "当前播放：无";
             // 
