@@ -57,14 +57,17 @@ namespace AxWMPLib
             get { return url; }
             set
             {
-                url = value;
-                clock.Reset();
-                position = 0;
-                currentMedia = new Media();
-                network.downloadProgress = 0;
-                state = WMPLib.WMPPlayState.wmppsTransitioning;
-                object download = this.download = new object();
-                ThreadPool.QueueUserWorkItem(_ => Fetch(value, download));
+                lock (this)
+                {
+                    url = value;
+                    clock.Reset();
+                    position = 0;
+                    currentMedia = new Media();
+                    network.downloadProgress = 0;
+                    state = WMPLib.WMPPlayState.wmppsTransitioning;
+                    object download = this.download = new object();
+                    ThreadPool.QueueUserWorkItem(_ => Fetch(value, download));
+                }
             }
         }
 
@@ -86,16 +89,23 @@ namespace AxWMPLib
                         media.Write(buffer, 0, n);
                         network.downloadProgress = total > 0 ? (int)(media.Length * 100 / total) : 0;
                     }
-                    if (download != this.download) return;
-                    currentMedia.duration = Duration(media.ToArray());
-                    network.downloadProgress = 100;
-                    state = WMPLib.WMPPlayState.wmppsPlaying;
-                    clock.Start();
+                    lock (this)
+                    {
+                        if (download != this.download) return;
+                        currentMedia.duration = Duration(media.ToArray());
+                        network.downloadProgress = 100;
+                        state = WMPLib.WMPPlayState.wmppsPlaying;
+                        clock.Start();
+                    }
                 }
             }
-            catch (WebException)
+            catch (Exception)
             {
-                if (download == this.download) state = WMPLib.WMPPlayState.wmppsUndefined;
+                // media that cannot be had leaves the player with nothing to play
+                lock (this)
+                {
+                    if (download == this.download) state = WMPLib.WMPPlayState.wmppsUndefined;
+                }
             }
         }
 
@@ -142,7 +152,8 @@ namespace AxWMPLib
 
             public void play()
             {
-                if (p.playState == WMPLib.WMPPlayState.wmppsPaused || p.state == WMPLib.WMPPlayState.wmppsStopped)
+                WMPLib.WMPPlayState state = p.playState;
+                if (state == WMPLib.WMPPlayState.wmppsPaused || state == WMPLib.WMPPlayState.wmppsStopped)
                 {
                     p.state = WMPLib.WMPPlayState.wmppsPlaying;
                     p.clock.Restart();
@@ -161,7 +172,8 @@ namespace AxWMPLib
 
             public void stop()
             {
-                if (p.playState == WMPLib.WMPPlayState.wmppsPlaying || p.state == WMPLib.WMPPlayState.wmppsPaused)
+                WMPLib.WMPPlayState state = p.playState;
+                if (state == WMPLib.WMPPlayState.wmppsPlaying || state == WMPLib.WMPPlayState.wmppsPaused)
                 {
                     p.position = 0;
                     p.clock.Reset();
