@@ -92,16 +92,15 @@ namespace SiteServer
         private byte[] Answer(Uri uri, ref string type)
         {
             int site = Array.IndexOf(hosts, uri.Host);
-            string path = uri.AbsolutePath;
-            string root = "http://" + hosts[Math.Max(site, 0)];
-            int[] n = Regex.Matches(path, @"\d+(?=[_.])").Cast<Match>().Select(m => int.Parse(m.Value)).ToArray();
-            int book = n.Length > 0 ? n[0] : 0, episode = n.Length > 1 ? n[1] : 0;
-            bool bookFound = book >= 1 && book <= books.Count;
-            bool episodeFound = bookFound && episode >= 1 && episode <= int.Parse(books[book - 1][1]);
             if (site < 0)
             {
                 return null;
             }
+            string path = uri.AbsolutePath;
+            int[] n = Regex.Matches(path, @"\d+(?=[_.])").Cast<Match>().Select(m => int.Parse(m.Value)).ToArray();
+            int book = n.Length > 0 ? n[0] : 0, episode = n.Length > 1 ? n[1] : 0;
+            bool bookFound = book >= 1 && book <= books.Count;
+            bool episodeFound = bookFound && episode >= 1 && episode <= int.Parse(books[book - 1][1]);
             if (path == searchPaths[site])
             {
                 string keyword = HttpUtility.ParseQueryString(uri.Query, gb2312)["keyword"] ?? "";
@@ -115,14 +114,15 @@ namespace SiteServer
                     string.Join("\n", episodes.Select(e => string.Format(playLinks[site], string.Format(playPaths[site], book, e), e))) + "\n"
                     + string.Join("\n", episodes.Select(e => string.Format(downLinks[site], string.Format(downPaths[site], book, e), e))));
             }
-            string mp3 = root + string.Format(mp3Path, book, episode);
+            string mp3 = "http://" + hosts[site] + string.Format(mp3Path, book, episode);
+            string title = episodeFound ? books[book - 1][0] + " 第" + episode + "集" : "";
             if (episodeFound && path == string.Format(playPaths[site], book, episode))
             {
-                return Page(books[book - 1][0] + " 第" + episode + "集", "<embed src=\"" + mp3 + "?play\" autostart=\"true\">");
+                return Page(title, "<embed src=\"" + mp3 + "?play\" autostart=\"true\">");
             }
             if (episodeFound && path == string.Format(downPaths[site], book, episode))
             {
-                return Page(books[book - 1][0] + " 第" + episode + "集", "<a href=\"" + mp3 + "?down\">下载</a>");
+                return Page(title, "<a href=\"" + mp3 + "?down\">下载</a>");
             }
             if (episodeFound && path == string.Format(mp3Path, book, episode))
             {
