@@ -81,8 +81,9 @@ namespace SiteServer
                 byte[] body = request.Length > 1 && Uri.TryCreate(request[1], UriKind.Absolute, out uri) ? Answer(uri, ref type) : null;
                 string status = body == null ? "404 Not Found" : "200 OK";
                 body = body ?? gb2312.GetBytes("<html><body>404</body></html>");
+                // Mono, asking a proxy, reuses the connection unless Proxy-Connection says close.
                 byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: "
-                    + body.Length + "\r\nConnection: close\r\n\r\n");
+                    + body.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
                 stream.Write(head, 0, head.Length);
                 stream.Write(body, 0, body.Length);
             }
