@@ -58,9 +58,8 @@ namespace PlayInternetAudiobook
                     // first "<font". If group 2 begins with "<font", that text is the whole value.
                     title = m.Groups[2].Value.Split(new string[] { "<font" }, StringSplitOptions.RemoveEmptyEntries)[0];
                     link = url + m.Groups[1].Value;
-                    // Add throws on a repeated title, and the catch then drops every result,
-                    // including the blank row.
-                    playList.Add(title, link);
+                    // A repeated title keeps one row, with the link listed last.
+                    playList[title] = link;
                 }
             }
             catch (Exception e)
@@ -98,11 +97,11 @@ namespace PlayInternetAudiobook
                 string title, link;
                 foreach (Match m in mc)
                 {
-                    // Group 2 is the episode number, e.g. "12" gives "第12集". Repeated numbers make
-                    // Add throw, and the whole list is then lost.
+                    // Group 2 is the episode number, e.g. "12" gives "第12集". A repeated number
+                    // keeps one row, with the link listed last.
                     title = "第" + m.Groups[2].Value + "集";
                     link = head + m.Groups[1].Value;
-                    playList.Add(title, link);
+                    playList[title] = link;
                 }
             }
             catch (Exception e)
@@ -179,7 +178,7 @@ namespace PlayInternetAudiobook
                 {
                     title = "第" + m.Groups[2].Value + "集";
                     link = head + m.Groups[1].Value;
-                    playList.Add(title, link);
+                    playList[title] = link;
                 }
             }
             catch (Exception e)

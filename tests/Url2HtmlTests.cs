@@ -17,6 +17,8 @@ namespace PlayInternetAudiobook.Tests
             Dictionary<string, string> books = Url2Html.GetSearchResult("三国");
             Assert.Equal(new[] { " ", "三国演义", "三国志平话" }, books.Keys);
             Assert.Equal(bookUrl, books["三国演义"]);
+            // The stand-in lists two books named 水浒传, and each book page repeats its newest episode.
+            Assert.Equal(new[] { " ", "水浒传" }, Url2Html.GetSearchResult("水浒").Keys);
 
             Dictionary<string, string> episodes = Url2Html.GetPlayList(bookUrl);
             Assert.Equal(new[] { " ", "第1集", "第2集", "第3集", "第4集", "第5集" }, episodes.Keys);

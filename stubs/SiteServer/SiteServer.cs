@@ -110,7 +110,9 @@ namespace SiteServer
             }
             if (bookFound && path == string.Format(bookPaths[site], book))
             {
-                IEnumerable<int> episodes = Enumerable.Range(1, int.Parse(books[book - 1][1]));
+                int count = int.Parse(books[book - 1][1]);
+                // Each list links its newest episode once more at its end, so an episode number repeats.
+                IEnumerable<int> episodes = Enumerable.Range(1, count).Concat(new[] { count });
                 return Page(books[book - 1][0],
                     string.Join("\n", episodes.Select(e => string.Format(playLinks[site], string.Format(playPaths[site], book, e), e))) + "\n"
                     + string.Join("\n", episodes.Select(e => string.Format(downLinks[site], string.Format(downPaths[site], book, e), e))));
