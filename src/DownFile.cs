@@ -62,9 +62,9 @@ namespace PlayInternetAudiobook
         //下载完成
         private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            // This also runs on error or cancellation, and the error in e is not checked, so
-            // Finish means stopped, not succeeded.
-            finish = true;
+            // This also runs on error or cancellation, and then the download is stopped but not
+            // finished.
+            finish = e.Error == null && !e.Cancelled;
             isDown = false;
         }
 

@@ -51,11 +51,11 @@ namespace PlayInternetAudiobook
         {
             pbDown.Value = downFile.DownProgress;
             lblDownInfo.Text = "已下载：" + downFile.DownBytes + "/" + downFile.TotalBytes + "字节";
-            if (downFile.Finish)
+            if (!downFile.IsDown)
             {
                 timerDown.Stop();
                 btnDown.Enabled = true;
-                lblDownInfo.Text = "下载完成：" + downFile.DownBytes + "字节";
+                lblDownInfo.Text = (downFile.Finish ? "下载完成：" : "下载失败：") + downFile.DownBytes + "字节";
             }
         }
 

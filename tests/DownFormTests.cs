@@ -24,8 +24,16 @@ namespace PlayInternetAudiobook.Tests
 
                 string mp3Url = Url2Html.GetDownInfo("http://www.ysts8.com/down_3_2.html");
                 byte[] served = new WebClient().DownloadData(mp3Url);
-                Assert.Equal(served, File.ReadAllBytes(Path.Combine(SoftConfig.downPath, Url2Html.GetDownFileName(mp3Url))));
+                string saved = Path.Combine(SoftConfig.downPath, Url2Html.GetDownFileName(mp3Url));
+                Assert.Equal(served, File.ReadAllBytes(saved));
                 Assert.Equal(100, Ui.Get<ProgressBar>(form, "pbDown").Value);
+
+                // Again, where a folder now holds the file's name: the download fails, and says so.
+                File.Delete(saved);
+                Directory.CreateDirectory(saved);
+                Ui.Call(form, "btnDown_Click");
+                Ui.WaitFor(() => down.Enabled);
+                Assert.StartsWith("下载失败", Ui.Get<Label>(form, "lblDownInfo").Text);
             }
         }
     }
