@@ -34,6 +34,10 @@ namespace AxWMPLib
         private WMPLib.WMPPlayState state = WMPLib.WMPPlayState.wmppsUndefined;
         private double position;                        // seconds, as of the last start of the clock
         private readonly Stopwatch clock = new Stopwatch();
+        private bool loaded;                            // the media is fetched and waits to play
+        // Like the control, it starts playing through the message loop, so never in the middle of
+        // the handler that set the URL.
+        private readonly System.Windows.Forms.Timer opened = new System.Windows.Forms.Timer { Interval = 50 };
 
         public AxWindowsMediaPlayer()
         {
@@ -41,6 +45,17 @@ namespace AxWMPLib
             Ctlcontrols = new PlayerControls(this);
             currentMedia = new Media();
             network = new Network();
+            opened.Tick += (s, e) =>
+            {
+                lock (this)
+                {
+                    if (!loaded) return;
+                    loaded = false;
+                    opened.Stop();
+                    state = WMPLib.WMPPlayState.wmppsPlaying;
+                    clock.Start();
+                }
+            };
         }
 
         public AxHost.State OcxState { get; set; }
@@ -65,6 +80,8 @@ namespace AxWMPLib
                     currentMedia = new Media();
                     network.downloadProgress = 0;
                     state = WMPLib.WMPPlayState.wmppsTransitioning;
+                    loaded = false;
+                    opened.Start();
                     object download = this.download = new object();
                     ThreadPool.QueueUserWorkItem(_ => Fetch(value, download));
                 }
@@ -94,8 +111,7 @@ namespace AxWMPLib
                         if (download != this.download) return;
                         currentMedia.duration = Duration(media.ToArray());
                         network.downloadProgress = 100;
-                        state = WMPLib.WMPPlayState.wmppsPlaying;
-                        clock.Start();
+                        loaded = true;
                     }
                 }
             }
