@@ -166,7 +166,7 @@ namespace PlayInternetAudiobook
             {
                 // Any failure during a tick is only written to the console, so the timer keeps
                 // running.
-                Console.WriteLine(Exc.Message.ToString());
+                Console.WriteLine(Exc.Message);
             }
         }
 
@@ -204,13 +204,13 @@ namespace PlayInternetAudiobook
         private void tbProgress_Scroll(object sender, EventArgs e)
         {
             // The trackbar value is in seconds, the same unit as currentPosition.
-            wmp.Ctlcontrols.currentPosition = double.Parse(tbProgress.Value.ToString());
+            wmp.Ctlcontrols.currentPosition = tbProgress.Value;
 
         }
 
         private void btnPlay_Click(object sender, EventArgs e)
         {
-            if (btnPlay.Text.ToString() == "播放")
+            if (btnPlay.Text == "播放")
                 wmp.Ctlcontrols.play();
             else
                 wmp.Ctlcontrols.pause();
@@ -246,8 +246,8 @@ namespace PlayInternetAudiobook
                     btnPlay.Enabled = true;
                     btnPlay.Text = "播放";
                     btnStop.Enabled = false;
-                    btnPre.Enabled = lstPlayList.SelectedIndex > 1 ? true : false;
-                    btnNext.Enabled = (lstPlayList.SelectedIndex < (lstPlayList.Items.Count - 1)) ? true : false;
+                    btnPre.Enabled = lstPlayList.SelectedIndex > 1;
+                    btnNext.Enabled = lstPlayList.SelectedIndex < (lstPlayList.Items.Count - 1);
                     tbVolume.Enabled = true;
                     tbProgress.Enabled = true;
                     break;
@@ -255,8 +255,8 @@ namespace PlayInternetAudiobook
                     btnPlay.Enabled = true;
                     btnPlay.Text = "播放";
                     btnStop.Enabled = true;
-                    btnPre.Enabled = lstPlayList.SelectedIndex > 1 ? true : false;
-                    btnNext.Enabled = (lstPlayList.SelectedIndex < (lstPlayList.Items.Count - 1)) ? true : false;
+                    btnPre.Enabled = lstPlayList.SelectedIndex > 1;
+                    btnNext.Enabled = lstPlayList.SelectedIndex < (lstPlayList.Items.Count - 1);
                     tbVolume.Enabled = true;
                     tbProgress.Enabled = true;
                     break;
@@ -264,8 +264,8 @@ namespace PlayInternetAudiobook
                     btnPlay.Enabled = true;
                     btnPlay.Text = "暂停";
                     btnStop.Enabled = true;
-                    btnPre.Enabled = lstPlayList.SelectedIndex > 1 ? true : false;
-                    btnNext.Enabled = (lstPlayList.SelectedIndex < (lstPlayList.Items.Count - 1)) ? true : false;
+                    btnPre.Enabled = lstPlayList.SelectedIndex > 1;
+                    btnNext.Enabled = lstPlayList.SelectedIndex < (lstPlayList.Items.Count - 1);
                     tbVolume.Enabled = true;
                     tbProgress.Enabled = true;
                     break;

@@ -332,7 +332,7 @@ namespace PlayInternetAudiobook
             {
                 // Format "X" gives no zero padding, so bytes below 0x10 produce a single hex
                 // digit.
-                ansi += split + (b).ToString("X");
+                ansi += split + b.ToString("X");
             }
 
             return ansi;
