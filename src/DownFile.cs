@@ -23,8 +23,6 @@ namespace PlayInternetAudiobook
         /// <param name="path">保存文件的目录</param>
         public DownFile(String url, String path)
         {
-            // Finish starts true so that a constructor that throws leaves the object reporting no
-            // download in progress.
             finish = true;
             isDown = false;
             if (!Directory.Exists(path))

@@ -136,8 +136,8 @@ namespace PlayInternetAudiobook
                 // Only the first match is used, and no match throws, so the result is an empty
                 // string.
                 mp3Url = mc[0].Groups[1].Value;
-                // The shared static title is set as a side effect, and it is cleared on failure so
-                // that it never holds an earlier episode's title.
+                // The shared static title is set as a side effect. It is cleared when the page has
+                // no MP3 link; a page that cannot be fetched leaves the earlier title.
                 title = GetTitle(str);
             }
             catch (Exception e)
